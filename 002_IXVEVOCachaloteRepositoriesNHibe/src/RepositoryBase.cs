@@ -1,4 +1,6 @@
+using System;
 using System.Linq;
+using System.Linq.Expressions;
 using NHibernate;
 using IXVEVO.Cachalote.DataModels;
 using IXVEVO.Cachalote.Repositories.Interfaces;
@@ -41,6 +43,16 @@ namespace IXVEVO.Cachalote.Repositories.NHibernate
             .QueryOver<T>()
             .Future()
             .AsQueryable();
+        }
+
+        public virtual IQueryable<T> Filter(Expression<Func<T, bool>> expression)
+        {
+            return Session.Query<T>().Where(expression);
+        }
+
+        public virtual int GetRowCount(Expression<Func<T, bool>> expression)
+        {
+            return Session.Query<T>().Count(expression);
         }
 
         public virtual void Update(T entity)
