@@ -6,8 +6,8 @@ using IXVEVO.Cachalote.Services.Interfaces;
 namespace IXVEVO.Cachalote.Services.Validations
 {
     /// <summary>
-    /// Collects errors keyed by field. Errors are never cleared, so a validator instance keeps its
-    /// errors across Validate calls.
+    /// Collects errors keyed by field. Each Validate call clears the errors of the one before, so
+    /// they always belong to the last entity validated.
     /// </summary>
     public abstract class DataValidatorBase<T> : IDataValidator<T> where T : class
     {
@@ -17,8 +17,7 @@ namespace IXVEVO.Cachalote.Services.Validations
 
         public virtual void AddError(string key, string errorMessage)
         {
-            // Dictionary.Add throws on a duplicate key, so a second error for the same field
-            // throws an exception rather than being recorded.
+            // Each field records at most one error per Validate call.
             ErrorDictionary.Add(key, errorMessage);
         }
 

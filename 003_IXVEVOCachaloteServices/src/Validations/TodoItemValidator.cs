@@ -10,6 +10,7 @@ namespace IXVEVO.Cachalote.Services.Validations
 
         public override void Validate(TodoItem entity)
         {
+            this.ErrorDictionary.Clear();
             this.CheckRequiredTitle(entity);
             this.CheckTitleLength(entity);
             this.CheckNoteLength(entity);
@@ -17,8 +18,8 @@ namespace IXVEVO.Cachalote.Services.Validations
 
         public bool CheckRequiredTitle(TodoItem entity)
         {
-            // Trim throws if Title is null. A whitespace-only title fails after trimming.
-            entity.Title = entity.Title.Trim();
+            // A null or whitespace-only title fails after trimming.
+            entity.Title = entity.Title?.Trim();
 
             if(!ValidationHelper.RuleCheckRequiredContent(entity.Title))
             {
@@ -33,7 +34,7 @@ namespace IXVEVO.Cachalote.Services.Validations
         {
             var maxLength = 150;
 
-            entity.Title = entity.Title.Trim();
+            entity.Title = entity.Title?.Trim();
 
             if(!ValidationHelper.RuleCheckMaxLength(maxLength, entity.Title))
             {

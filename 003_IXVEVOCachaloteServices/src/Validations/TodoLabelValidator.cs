@@ -14,6 +14,7 @@ namespace IXVEVO.Cachalote.Services.Validations
 
         public override void Validate(TodoLabel entity)
         {
+            this.ErrorDictionary.Clear();
             // A blank name fails both the required check and the length check passes, so only one
             // NameErrorKey entry is added.
             this.CheckRequiredName(entity);
@@ -23,8 +24,8 @@ namespace IXVEVO.Cachalote.Services.Validations
 
         public bool CheckRequiredName(TodoLabel entity)
         {
-            // Trim throws if Name is null.
-            entity.Name = entity.Name.Trim();
+            // A null or whitespace-only name fails after trimming.
+            entity.Name = entity.Name?.Trim();
 
             if(!ValidationHelper.RuleCheckRequiredContent(entity.Name))
             {
@@ -37,7 +38,7 @@ namespace IXVEVO.Cachalote.Services.Validations
 
         public bool CheckNameLength(TodoLabel entity)
         {
-            entity.Name = entity.Name.Trim();
+            entity.Name = entity.Name?.Trim();
             var maxLength = 30;
 
             if(!ValidationHelper.RuleCheckMaxLength(maxLength, entity.Name))
