@@ -98,5 +98,16 @@ namespace IXVEVO.Cachalote.Tests
             }
             Assert.Equal(new[] { "Kept" }, new ServiceFactory().CreateLabelService().GetAll().Select(l => l.Name));
         }
+
+        [Fact]
+        public void AddOrUpdateSavesNewAndChangedRecords()
+        {
+            var labels = new ServiceFactory().CreateLabelService();
+            labels.AddOrUpdate(new TodoLabel { Name = "New" });
+            var label = labels.Get(1);
+            label.Name = "Changed";
+            labels.AddOrUpdate(label);
+            Assert.Equal("Changed", labels.Get(1).Name);
+        }
     }
 }

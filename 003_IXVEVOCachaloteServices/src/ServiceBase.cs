@@ -104,7 +104,8 @@ namespace IXVEVO.Cachalote.Services
         }
 
         /// <summary>
-        /// Skips validation and opens a session without a transaction, unlike Add and Update.
+        /// Skips validation and opens a session without a transaction, unlike Add and Update, so it
+        /// flushes the session itself.
         /// </summary>
         public virtual void AddOrUpdate(T entity)
         {
@@ -113,6 +114,7 @@ namespace IXVEVO.Cachalote.Services
                 this.RepositoryFactory.OpenSession();
                 var repository = this.RepositoryFactory.CreateRepositoryBase<T>();
                 repository.AddOrUpdate(entity);
+                this.RepositoryFactory.Flush();
             }
         }
 
