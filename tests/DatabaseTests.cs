@@ -109,5 +109,20 @@ namespace IXVEVO.Cachalote.Tests
             labels.AddOrUpdate(label);
             Assert.Equal("Changed", labels.Get(1).Name);
         }
+
+        [Fact]
+        public void FailedDeleteLeavesLaterCallsWorking()
+        {
+            var factory = new ServiceFactory();
+            var labels = factory.CreateLabelService();
+            var used = new TodoLabel { Name = "Used", OrderIndex = 0 };
+            labels.Add(used);
+            labels.Add(new TodoLabel { Name = "Next", OrderIndex = 1 });
+            factory.CreateTodoItemService().Add(new TodoItem { Title = "Item", Label = used });
+
+            Assert.ThrowsAny<Exception>(() => labels.Delete(used));
+            Assert.Equal(new[] { 0, 1 }, labels.GetAll().Select(l => l.OrderIndex));
+            Assert.Equal(1, new ServiceFactory().CreateTodoItemService().GetRowCount(i => i.Label == used));
+        }
     }
 }

@@ -60,11 +60,17 @@ namespace IXVEVO.Cachalote.Repositories.NHibernate
         public void CloseSession()
         {
             // Closing always tries to commit first, so pending changes are saved unless Rollback
-            // ran before.
-            Commit();
-            if (_session != null && _session.IsOpen)
+            // ran before. A failed commit still closes the session, which ends its transaction.
+            try
             {
-                _session.Close();
+                Commit();
+            }
+            finally
+            {
+                if (_session != null && _session.IsOpen)
+                {
+                    _session.Close();
+                }
             }
         }
 
