@@ -23,7 +23,8 @@ namespace System.Data.SqlServerCe
             // SQLite; '+' next to a string literal joins strings, which SQLite writes as '||'.
             sql = Regex.Replace(sql, @"select\s+@@IDENTITY", "select last_insert_rowid()", RegexOptions.IgnoreCase);
             sql = Regex.Replace(sql, @"\bint\s+IDENTITY\s*\(\s*1\s*,\s*1\s*\)", "INTEGER", RegexOptions.IgnoreCase);
-            return Regex.Replace(sql, @"'\s*\+|\+\s*'", m => m.Value[0] == '\'' ? "'||" : "||'");
+            sql = Regex.Replace(sql, @"'\s*\+", "'||");
+            return Regex.Replace(sql, @"\+\s*'", "||'");
         }
     }
 }
