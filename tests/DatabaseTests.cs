@@ -123,6 +123,13 @@ namespace IXVEVO.Cachalote.Tests
             Assert.ThrowsAny<Exception>(() => labels.Delete(used));
             Assert.Equal(new[] { 0, 1 }, labels.GetAll().Select(l => l.OrderIndex));
             Assert.Equal(1, new ServiceFactory().CreateTodoItemService().GetRowCount(i => i.Label == used));
+
+            // An insert before it moved "Next" to 2, so deleting the stale copy throws after the
+            // siblings were shifted; the shift must not be saved.
+            var next = labels.Get(2);
+            labels.Insert(new TodoLabel { Name = "First", OrderIndex = 0 });
+            Assert.ThrowsAny<Exception>(() => labels.Delete(next));
+            Assert.Equal(new[] { 1, 2, 0 }, labels.GetAll().Select(l => l.OrderIndex));
         }
     }
 }

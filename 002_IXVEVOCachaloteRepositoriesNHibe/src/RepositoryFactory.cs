@@ -76,6 +76,9 @@ namespace IXVEVO.Cachalote.Repositories.NHibernate
 
         public void Dispose()
         {
+            // What the caller did not commit is rolled back, so an error inside a using block
+            // saves none of its changes.
+            Rollback();
             CloseSession();
         }
 

@@ -10,7 +10,8 @@ namespace IXVEVO.Cachalote.Services
 {
     /// <summary>
     /// Base for the entity services. Each call opens a session on the shared repository factory and
-    /// disposes the factory when the call ends, so one factory serves one call at a time.
+    /// disposes the factory when the call ends, so one factory serves one call at a time. Calls that
+    /// write commit before the end; disposing rolls back what a failed call left uncommitted.
     /// </summary>
     public abstract class ServiceBase<T> : IService<T> where T : DataModelBase
     {
@@ -39,7 +40,9 @@ namespace IXVEVO.Cachalote.Services
                 {
                     this.RepositoryFactory.OpenSessionWithTransaction();
                     var repository = this.RepositoryFactory.CreateRepositoryBase<T>();
-                    return repository.Add(entity);
+                    var id = repository.Add(entity);
+                    this.RepositoryFactory.Commit();
+                    return id;
                 }
             }
 
@@ -99,6 +102,7 @@ namespace IXVEVO.Cachalote.Services
                     this.RepositoryFactory.OpenSessionWithTransaction();
                     var repository = this.RepositoryFactory.CreateRepositoryBase<T>();
                     repository.Update(entity);
+                    this.RepositoryFactory.Commit();
                 }
             }
         }
@@ -125,6 +129,7 @@ namespace IXVEVO.Cachalote.Services
                 this.RepositoryFactory.OpenSessionWithTransaction();
                 var repository = this.RepositoryFactory.CreateRepositoryBase<T>();
                 repository.Delete(entity);
+                this.RepositoryFactory.Commit();
             }
         }
     }

@@ -30,10 +30,11 @@ namespace IXVEVO.Cachalote.Services
                 _todoLabelRepository = RepositoryFactory.CreateTodoLabelRepository();
 
                 // Siblings are shifted inside the same transaction as the delete, so both changes
-                // commit together.
+                // commit together, or neither when the delete throws.
                 ResetOrderIndexWithRemovedLabel(entity);
 
                 _todoLabelRepository.Delete(entity);
+                RepositoryFactory.Commit();
             }
         }
 
@@ -56,7 +57,9 @@ namespace IXVEVO.Cachalote.Services
                     // free. Example: inserting at 2 moves labels at 2 and 3 to 3 and 4.
                     ResetOrderIndexWithNewAddedLabel(todoLabel);
 
-                    return _todoLabelRepository.Add(todoLabel);
+                    var id = _todoLabelRepository.Add(todoLabel);
+                    RepositoryFactory.Commit();
+                    return id;
                 }
             }
 
