@@ -13,8 +13,8 @@ namespace IXVEVO.Cachalote.Services.Shared
         {
             // Moves forward to the Saturday of the same week, counting from Sunday. Example:
             // Wednesday (3) plus 3 days gives Saturday, and Saturday itself adds 0.
-            int subtractDiff = 6 - (int)date.DayOfWeek;
-            return date.AddDays(subtractDiff);
+            int daysToSaturday = (int)DayOfWeek.Saturday - (int)date.DayOfWeek;
+            return date.AddDays(daysToSaturday);
         }
 
         public static DateTime GetDateOfNextSaturday(DateTime date)
@@ -48,8 +48,8 @@ namespace IXVEVO.Cachalote.Services.Shared
         {
             if(date.Year == nextMonthDate.Year)
             {
-                var varifyNextMonth = date.AddMonths(1);
-                if (varifyNextMonth.Month == nextMonthDate.Month)
+                var verifyNextMonth = date.AddMonths(1);
+                if (verifyNextMonth.Month == nextMonthDate.Month)
                 {
                     return true;
                 }
@@ -115,8 +115,8 @@ namespace IXVEVO.Cachalote.Services.Shared
                 return new DateTime(dateTime.Year, dateTime.Month, dateTime.Day, dateTime.Hour, 30, 0);
             }
 
-            var tempDateTime = dateTime.AddHours(1);
-            return new DateTime(tempDateTime.Year, tempDateTime.Month, tempDateTime.Day, tempDateTime.Hour, 0, 0);
+            var nextHour = dateTime.AddHours(1);
+            return new DateTime(nextHour.Year, nextHour.Month, nextHour.Day, nextHour.Hour, 0, 0);
 
         }
 
