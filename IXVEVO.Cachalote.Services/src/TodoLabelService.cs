@@ -72,10 +72,7 @@ namespace IXVEVO.Cachalote.Services
             var needOrderIndexUpdateLabels = _todoLabelRepository.Filter(l => l.Parent == newAddedTodoLabel.Parent &&
                                                                 l.OrderIndex >= newAddedTodoLabel.OrderIndex);
 
-            var updatedLabels = from label in needOrderIndexUpdateLabels
-                                select label;
-
-            foreach (var label in updatedLabels)
+            foreach (var label in needOrderIndexUpdateLabels)
             {
                 label.OrderIndex += 1;
                 _todoLabelRepository.Update(label);
@@ -89,10 +86,7 @@ namespace IXVEVO.Cachalote.Services
             var needOrderIndexUpdateLabels = _todoLabelRepository.Filter(l => l.Parent == removedTodoLabel.Parent &&
                                                                 l.OrderIndex > removedTodoLabel.OrderIndex);
 
-            var updatedLabels = from label in needOrderIndexUpdateLabels
-                                select label;
-
-            foreach (var label in updatedLabels)
+            foreach (var label in needOrderIndexUpdateLabels)
             {
                 label.OrderIndex -= 1;
                 _todoLabelRepository.Update(label);

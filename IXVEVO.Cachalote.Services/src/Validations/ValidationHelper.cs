@@ -54,7 +54,7 @@ namespace IXVEVO.Cachalote.Services.Validations
         {
             try
             {
-                var date = DateTime.Parse(inputValue);
+                DateTime.Parse(inputValue);
                 return true;
             }
             catch
